@@ -42,6 +42,7 @@ public static class Player
 				Input.keys.Add(Enum.Parse<KeyCode>(w[1]));
 				Frames(Arg(2, 1));
 				Input.keys.Clear();
+				Frames(1);
 				break;
 			case "touch":
 				Input.mousePosition = new Vector3(Arg(1, 0), Arg(2, 0), 0);
