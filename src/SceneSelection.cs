@@ -67,7 +67,7 @@ public class SceneSelection : MonoBehaviour
         else if(Input.GetMouseButtonUp(0) && mbTouch)
         {
             mbTouch = false;
-            miCurrentItemNo = (int)(this.transform.eulerAngles.y/mfItemAngle -
+            miCurrentItemNo = (int)(this.transform.eulerAngles.y/mfItemAngle +
             (int)((this.transform.eulerAngles.y%mfItemAngle)/(mfItemAngle/2)));
             RotateSelectionFinal();
         }
@@ -76,7 +76,7 @@ public class SceneSelection : MonoBehaviour
         if(Input.mousePosition.x < Screen.width/2 && mbTouch)
         {
             mbTouch = false;
-            miCurrentItemNo = (int)(this.transform.eulerAngles.y/mfItemAngle -
+            miCurrentItemNo = (int)(this.transform.eulerAngles.y/mfItemAngle +
             (int)((this.transform.eulerAngles.y%mfItemAngle)/(mfItemAngle/2)));
             RotateSelectionFinal();
         }

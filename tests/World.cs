@@ -30,11 +30,9 @@ public abstract class World : IDisposable
 		return printed;
 	}
 
-	/// <summary>Starts a run: the menu, PlayBtn, then the intro flown until the jet is in play.</summary>
-	protected Jet Play(params string[] before)
+	/// <summary>From the main menu: PlayBtn, then the intro flown until the jet is in play.</summary>
+	protected Jet Play()
 	{
-		Run("wait 140");
-		Run(before);
 		Run("tap PlayBtn", "wait 110");
 		return GameObject.FindGameObjectWithTag("Jet").GetComponent<Jet>();
 	}
