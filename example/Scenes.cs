@@ -10,6 +10,7 @@ public static class Scenes
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent.transform;
+		go.transform.position = parent.transform.position;
 		return go;
 	}
 
@@ -159,7 +160,7 @@ public static class Scenes
 
 	static GameObject Obstacle(string name)
 	{
-		GameObject go = Box(new GameObject(name) { tag = "Enemy" }, 16, 10, 16);
+		GameObject go = Box(new GameObject(name) { tag = "Enemy" }, 16, 14, 16);
 		go.AddComponent<Renderer>();
 		return Engine.Prefab(go);
 	}

@@ -33,8 +33,31 @@ public abstract class World : IDisposable
 	/// <summary>From the main menu: PlayBtn, then the intro flown until the jet is in play.</summary>
 	protected Jet Play()
 	{
-		Run("tap PlayBtn", "wait 110");
+		Player.Run("tap PlayBtn");
+		Player.Run("wait 110");
 		return GameObject.FindGameObjectWithTag("Jet").GetComponent<Jet>();
+	}
+
+	/// <summary>Stops the random spawns and clears the field, so a test places what it needs.</summary>
+	protected static ObstacleManager Quiet(Jet jet)
+	{
+		ObstacleManager manager = jet._goObstacleManager.GetComponent<ObstacleManager>();
+		manager.Pause = true;
+		manager.DestroyAllObstacles();
+		return manager;
+	}
+
+	/// <summary>Places an obstacle (or a cube) through ObstacleManager.CreateObstacle, which picks one at random.</summary>
+	protected static GameObject Place(ObstacleManager manager, Vector3 pos, bool obstacle = true)
+	{
+		while (true)
+		{
+			manager.CreateObstacle(pos);
+			GameObject go = manager.ObstacleList.Last();
+			if ((go.tag == "Enemy") == obstacle) return go;
+			go.GetComponent<Collider>().enabled = false;
+			manager.RemoveObstacleFromList(go);
+		}
 	}
 
 	protected static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
