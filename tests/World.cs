@@ -47,14 +47,14 @@ public abstract class World : IDisposable
 		return manager;
 	}
 
-	/// <summary>Places an obstacle (or a cube) through ObstacleManager.CreateObstacle, which picks one at random.</summary>
-	protected static GameObject Place(ObstacleManager manager, Vector3 pos, bool obstacle = true)
+	/// <summary>Places an obstacle, or the cube of that name, through ObstacleManager.CreateObstacle, which picks one at random.</summary>
+	protected static GameObject Place(ObstacleManager manager, Vector3 pos, string cube = null)
 	{
 		while (true)
 		{
 			manager.CreateObstacle(pos);
 			GameObject go = manager.ObstacleList.Last();
-			if ((go.tag == "Enemy") == obstacle) return go;
+			if (cube == null ? go.tag == "Enemy" : go.name == cube) return go;
 			go.GetComponent<Collider>().enabled = false;
 			manager.RemoveObstacleFromList(go);
 		}
