@@ -26,7 +26,7 @@ namespace UnityEngine
 			set => mLocalRotation = mParent == null ? value : mParent.rotation.Inverse * value;
 		}
 
-		public Quaternion localRotation { get => mLocalRotation; set => mLocalRotation = value; }
+		public Quaternion localRotation => mLocalRotation;
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
 
