@@ -51,7 +51,7 @@ public class FlightTests : World
 		Run("wait 140");
 		Jet jet = Play();
 		Run("wait 60");
-		ObstacleManager manager = jet._goObstacleManager.GetComponent<ObstacleManager>();
+		ObstacleManager manager = Manager(jet);
 		Assert.NotEmpty(manager.ObstacleList);
 		Assert.All(manager.ObstacleList, go => Assert.Equal(manager.transform, go.transform.parent));
 		float ahead = manager.ObstacleList.Max(go => go.transform.position.z) - jet.transform.position.z;

@@ -19,7 +19,6 @@ public class PlayTests : World
 		return jet;
 	}
 
-	static ObstacleManager Manager(Jet jet) => jet._goObstacleManager.GetComponent<ObstacleManager>();
 	static float Speed(Jet jet) => jet.GetComponent<Rigidbody>().velocity.z;
 	static float Bar() => Find<ProgressBar>("Bar").miProgVal;
 

@@ -38,10 +38,12 @@ public abstract class World : IDisposable
 		return GameObject.FindGameObjectWithTag("Jet").GetComponent<Jet>();
 	}
 
+	protected static ObstacleManager Manager(Jet jet) => jet._goObstacleManager.GetComponent<ObstacleManager>();
+
 	/// <summary>Stops the random spawns and clears the field, so a test places what it needs.</summary>
 	protected static ObstacleManager Quiet(Jet jet)
 	{
-		ObstacleManager manager = jet._goObstacleManager.GetComponent<ObstacleManager>();
+		ObstacleManager manager = Manager(jet);
 		manager.Pause = true;
 		manager.DestroyAllObstacles();
 		return manager;
