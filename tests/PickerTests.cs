@@ -26,7 +26,7 @@ public class PickerTests : World
 		Assert.Equal("GameSound2", Camera.main.GetComponent<AudioSource>().clip.name);
 		Assert.Equal("Terrain1", jet._matLand.mainTexture.name);
 		Run("wait 60");
-		var names = jet._goObstacleManager.GetComponent<ObstacleManager>().ObstacleList.Select(go => go.name).Where(n => n.StartsWith("Obstacle"));
+		var names = Manager(jet).ObstacleList.Select(go => go.name).Where(n => n.StartsWith("Obstacle"));
 		Assert.NotEmpty(names);
 		Assert.All(names, n => Assert.Contains(n, new[] { "Obstacle2(Clone)", "Obstacle3(Clone)" }));
 	}
