@@ -34,12 +34,13 @@ public class UnityInteractor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The callback is replaced on every call, even by null, so only the latest caller is answered.
+	/// The callback is replaced by each call that passes one; a call without one keeps it.
 	/// </summary>
 	public static void Send(eInteractionType reqType, string strId = null, string strValue = null, //count is not to be passed as a string
 	              CallBackDel callBackFunc = null)
 	{
-		mUnityInteractor.callBack = callBackFunc;
+		if(callBackFunc != null)
+			mUnityInteractor.callBack = callBackFunc;
 
 		// Check if removed ads. If so, restrict showing ads.
 		if(reqType == eInteractionType.eSHOW_FULL_SCREEN_AD ||

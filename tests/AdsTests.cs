@@ -41,11 +41,12 @@ public class AdsTests : World
 	}
 
 	[Fact]
-	public void CallbackGetsTheAnswer()
+	public void CallbackGetsTheAnswerEvenAfterASendWithoutOne()
 	{
 		string answer = null;
-		UnityInteractor.Send(eInteractionType.eSHOW_VIDEO_AD, null, null, s => answer = s);
-		mInteractor.CallBackReceiver("rewarded");
-		Assert.Equal("rewarded", answer);
+		UnityInteractor.Send(eInteractionType.eIN_APP_PURCHASE, "1", null, s => answer = s);
+		UnityInteractor.Send(eInteractionType.eSHOW_FULL_SCREEN_AD);
+		mInteractor.CallBackReceiver("purchased");
+		Assert.Equal("purchased", answer);
 	}
 }
