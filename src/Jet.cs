@@ -171,8 +171,8 @@ public class Jet : MonoBehaviour {
 		float fbeta = val * _fTiltAngleY;
 		// Right input tilts the jet negatively about z and turns it positively about y; Slerp
 		// eases toward that pose at rate 2 per second.
-		Quaternion rotuttons = Quaternion.Euler(0f, fbeta, -fAlpha * _fJetControlSmooth);
-		transform.rotation = Quaternion.Slerp(transform.rotation, rotuttons, Time.deltaTime * 2.0f);
+		Quaternion rotTarget = Quaternion.Euler(0f, fbeta, -fAlpha * _fJetControlSmooth);
+		transform.rotation = Quaternion.Slerp(transform.rotation, rotTarget, Time.deltaTime * 2.0f);
 		
 	}
 
