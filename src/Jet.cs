@@ -183,12 +183,11 @@ public class Jet : MonoBehaviour {
 		if (miNextMissile < _goJetMissile.Length) {
 
 
-			GameObject m = _goJetMissile[miNextMissile];
-			Vector3 v = m.transform.position; 
-			GameObject goMsl = Instantiate (_goMissile , v , transform.rotation) as GameObject;
+			GameObject goMissileSlot = _goJetMissile[miNextMissile];
+			GameObject goMsl = Instantiate (_goMissile , goMissileSlot.transform.position , transform.rotation) as GameObject;
 			goMsl.GetComponent<Missile>()._goJet = this.gameObject;
 			goMsl.GetComponent<Missile>().SetMissileSpeed();
-			m.SetActive(false);
+			goMissileSlot.SetActive(false);
 			miNextMissile++;
 
 			// The button is only disabled when a button was passed, so keyboard fire leaves it and
