@@ -16,8 +16,8 @@ public class NearMiss : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		Vector3 temp = transform.position;
-		temp.z = transform.position.z + 5f;
+		Vector3 vSparkPos = transform.position;
+		vSparkPos.z = transform.position.z + 5f;
 
 		if (col.gameObject.tag == "Enemy") {
 
@@ -29,15 +29,15 @@ public class NearMiss : MonoBehaviour {
 			Destroy(go , 2f);
 
 			// The spark goes 4 units to the obstacle's side and 5 ahead of the jet.
-			if(mfColpos < temp.x)
+			if(mfColpos < vSparkPos.x)
 			{
 				print ("left");
-				temp.x = transform.position.x - 4;
-				go.transform.position = temp;
+				vSparkPos.x = transform.position.x - 4;
+				go.transform.position = vSparkPos;
 			}else{
 				print ("right");
-				temp.x = transform.position.x + 4;
-				go.transform.position = temp;
+				vSparkPos.x = transform.position.x + 4;
+				go.transform.position = vSparkPos;
 			}
 		}
 		
