@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17: requests to the Android side through UnityInteractor and AndroidInteractor.</summary>
+/// <summary>Requests to the Android side through UnityInteractor and AndroidInteractor.</summary>
 public class AdsTests : World
 {
 	readonly UnityInteractor mInteractor;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 7 to 10: the intro and cameras, the ground, steering and score, obstacles and cubes, the crash.</summary>
+/// <summary>The intro and cameras, the ground, steering and score, obstacles and cubes, the crash.</summary>
 public class FlightTests : World
 {
 	[Fact]

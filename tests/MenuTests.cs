@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 4: the loading screen, the main menu, the sound toggle, the leaderboard and the back key.</summary>
+/// <summary>The loading screen, the main menu, the sound toggle, the leaderboard and the back key.</summary>
 public class MenuTests : World
 {
 	[Fact]

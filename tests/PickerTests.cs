@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 and 6: the jet and scenario pickers, and what they choose for the run.</summary>
+/// <summary>The jet and scenario pickers, and what they choose for the run.</summary>
 public class PickerTests : World
 {
 	[Theory]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 11 to 14: cubes, boost, near misses and missiles, each placed ahead of a jet in play.</summary>
+/// <summary>Cubes, boost, near misses and missiles, each placed ahead of a jet in play.</summary>
 public class PlayTests : World
 {
 	public PlayTests()

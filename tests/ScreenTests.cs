@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 15 and 16: the pause pop-up and the game-over screen.</summary>
+/// <summary>The pause pop-up and the game-over screen.</summary>
 public class ScreenTests : World
 {
 	static GameObject JetNow => GameObject.FindGameObjectWithTag("Jet");
